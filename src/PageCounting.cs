@@ -154,7 +154,7 @@ public static class PageCounting
 	{
 		SizeAreaFilter filter = new SizeAreaFilter();
 		filter.size = size;
-		return Math.Round(rows.Where(filter.Matches).Sum(CachedSelectors.cachedCountSelector ?? (CachedSelectors.cachedCountSelector = CachedSelectors.Instance.GetWidth)) / 12.0, 2, MidpointRounding.AwayFromZero);
+		return Math.Round(rows.Where(filter.Matches).Sum(CachedSelectors.cachedCountSelector ?? (CachedSelectors.cachedCountSelector = CachedSelectors.Instance.GetHeight)) / 12.0, 2, MidpointRounding.AwayFromZero);
 	}
 
 	private static double AreaBySizeAndColor(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size, ColorScheme scheme)
@@ -162,8 +162,6 @@ public static class PageCounting
 		SizeColorAreaFilter filter = new SizeColorAreaFilter();
 		filter.size = size;
 		filter.scheme = scheme;
-		// This sums a different column from AreaBySize, so the two totals are not guaranteed to
-		// agree.
 		return Math.Round(rows.Where(filter.Matches).Sum(CachedSelectors.cachedAreaSelector ?? (CachedSelectors.cachedAreaSelector = CachedSelectors.Instance.GetHeight)) / 12.0, 2, MidpointRounding.AwayFromZero);
 	}
 

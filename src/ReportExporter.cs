@@ -32,7 +32,7 @@ internal sealed partial class ReportExporter
         var sb = new StringBuilder();
         var str = new StringBuilder();
 
-        sb.AppendLine("Document,Page_Number,Page_Height(mm),Page_Width(mm),Color_Scheme,Page_Height(inch),Page_Width(inch),DPI,Comments");
+        sb.AppendLine("Document,Page_Number,Page_Height(inch),Page_Width(inch),Color_Scheme,Page_Height(mm),Page_Width(mm),DPI,Comments");
 
         foreach (CounterDataSet.PCDataRow row in data.Rows)
         {

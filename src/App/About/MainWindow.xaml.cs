@@ -422,9 +422,9 @@ namespace App.About
         {
 
             #region TotalsWidget
-            // Rows whose h flag is set are left out of every size-class figure. The same filter is
+            // Rows marked isBadImage are left out of every size-class figure. The same filter is
             // applied separately in ShowReport, so the two tabs agree on which rows count.
-            List<CounterDataSet.PCDataRow> pagesCountWithoutCorruptedDocs = _counterDataSet.pCData.ToList().Where(row => row.h == false).ToList();
+            List<CounterDataSet.PCDataRow> pagesCountWithoutCorruptedDocs = _counterDataSet.pCData.ToList().Where(row => row.isBadImage == false).ToList();
             PageSizeKind _temp = PageSizeKind.Class0;
             SizeClass0Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass0Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
@@ -517,9 +517,9 @@ namespace App.About
         {
             #region ComplexWidget
 
-            // Same exclusion as the size-class tab: rows with h set are not counted in any total
-            // or page-range figure.
-            List<CounterDataSet.PCDataRow> tempCord = _counterDataSet.pCData.ToList().Where(row => row.h == false).ToList();
+            // Same exclusion as the size-class tab: rows marked isBadImage are not counted in any
+            // total or page-range figure.
+            List<CounterDataSet.PCDataRow> tempCord = _counterDataSet.pCData.ToList().Where(row => row.isBadImage == false).ToList();
 
             AllPagesTotal.Content = SectionFormatter.PageCount(tempCord);
             AllMonoLabel.Content = PageCounting.CountByColorSchemeOnly(tempCord, ColorScheme.BlackAndWhite);
@@ -527,7 +527,7 @@ namespace App.About
             AllColorLabel.Content = PageCounting.CountByColorSchemeOnly(tempCord, ColorScheme.FullColor);
             // Number of rows that pass the filter, which is the count of documents rather than
             // pages.
-            PageRecordCount.Content = _counterDataSet.pCData.ToList().Where(row => row.h == false).Count();
+            PageRecordCount.Content = _counterDataSet.pCData.ToList().Where(row => row.isBadImage == false).Count();
 
             PageRangeKind _t = PageRangeKind.Group0;
             RangeGroup0Total.Content = PageCounting.CountBySize(tempCord, _t);
@@ -1017,7 +1017,7 @@ namespace App.About
         {
             // The other window is shown before this one closes, so the application still has an
             // open window.
-            StartWindow _freflightReportProcessor = new StartWindow();
+            MainWindow _freflightReportProcessor = new MainWindow();
             _freflightReportProcessor.Show();
             this.Close();
 
@@ -1069,8 +1069,8 @@ namespace App.About
 
         private void OpenSettings(object sender, RoutedEventArgs e)
         {
-            global::AboutWindow mainmenu = new global::AboutWindow();
-            mainmenu.Open();
+            AboutWindow mainmenu = new AboutWindow();
+            mainmenu.Show();
         }
 
         private void OpenUpdater(object sender, RoutedEventArgs e)
