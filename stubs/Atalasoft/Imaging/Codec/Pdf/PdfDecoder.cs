@@ -12,6 +12,7 @@ namespace Atalasoft.Imaging.Codec.Pdf
 	{
 		private static readonly byte[] Signature = { 0x25, 0x50, 0x44, 0x46 }; // "%PDF"
 
+		private readonly object gate = new object();
 		private int resolution = 96;
 
 		// The last file read, so that asking for every page of one file parses it once, not once a page.
@@ -43,23 +44,27 @@ namespace Atalasoft.Imaging.Codec.Pdf
 
 		private SizeF PageSize(Stream stream, int frameIndex, out int pageCount)
 		{
-			string key = KeyOf(stream);
-			if (key == null || key != cachedKey)
+			// A count that is cleared and started again may still be reading with this decoder.
+			lock (gate)
 			{
-				if (cachedDocument != null)
+				string key = KeyOf(stream);
+				if (key == null || key != cachedKey)
 				{
-					cachedDocument.Dispose();
+					if (cachedDocument != null)
+					{
+						cachedDocument.Dispose();
+					}
+					cachedDocument = Open(stream);
+					cachedKey = key;
 				}
-				cachedDocument = Open(stream);
-				cachedKey = key;
+				pageCount = cachedDocument.NumberOfPages;
+				if (frameIndex < 0 || frameIndex >= pageCount)
+				{
+					throw NoSuchFrame(frameIndex, pageCount);
+				}
+				UglyToad.PdfPig.Content.Page page = cachedDocument.GetPage(frameIndex + 1);
+				return new SizeF((float)page.Width, (float)page.Height);
 			}
-			pageCount = cachedDocument.NumberOfPages;
-			if (frameIndex < 0 || frameIndex >= pageCount)
-			{
-				throw NoSuchFrame(frameIndex, pageCount);
-			}
-			UglyToad.PdfPig.Content.Page page = cachedDocument.GetPage(frameIndex + 1);
-			return new SizeF((float)page.Width, (float)page.Height);
 		}
 
 		/// <summary>Opens a PDF from a copy of the stream, which stays open and usable.</summary>
