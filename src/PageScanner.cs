@@ -127,7 +127,7 @@ public sealed partial class PageScanner
 			for (int frame = 0; frame < imageInfo.FrameCount; frame++)
 			{
 				ImageInfo frameInfo = RegisteredDecoders.GetImageInfo(path, frame);
-				this.AddImagePageRow(frameInfo, path, pageNumber);
+				this.AddImagePageRow(frameInfo, path, pageNumber, frame);
 				pageNumber++;
 			}
 		}
@@ -300,10 +300,10 @@ public sealed partial class PageScanner
 		return result;
 	}
 
-	private CounterDataSet.PCDataRow AddImagePageRow(ImageInfo imageInfo, string path, int pageNumber)
+	private CounterDataSet.PCDataRow AddImagePageRow(ImageInfo imageInfo, string path, int pageNumber, int frame = 0)
 	{
-		// Every call decodes the whole file anew and disposes the image after its row is written.
-		using (PageImage pageImage = new PageImage(new AtalaImage(path), isFromPdf: false))
+		// Every call decodes its frame anew and disposes the image after its row is written.
+		using (PageImage pageImage = new PageImage(new AtalaImage(path, frame, null), isFromPdf: false))
 		{
 			return AddPageRow(imageInfo, pageImage, path, pageNumber);
 		}

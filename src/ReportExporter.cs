@@ -39,7 +39,7 @@ internal sealed partial class ReportExporter
             // One builder is reused for every row; resetting its length clears the previous row
             // before the next is built.
             str.Length = 0;
-            str.Append(row.Document);
+            str.Append(Quote(row.Document));
             str.Append(Separator);
             // Each separator is written whether or not the field is null, so every line keeps nine
             // columns and a missing value shows up as an empty cell.
@@ -74,7 +74,7 @@ internal sealed partial class ReportExporter
 
             str.Append(Separator);
             if (!row.IsCommentsNull())
-                str.Append(row.Comments);
+                str.Append(Quote(row.Comments));
 
             sb.AppendLine(str.ToString());
         }
@@ -95,7 +95,7 @@ internal sealed partial class ReportExporter
         {
             // Each line holds the document name and its page count, joined by the shared
             // separator.
-            buffer.AppendLine(dataRow.Document + Separator + dataRow.NumberOfPages);
+            buffer.AppendLine(Quote(dataRow.Document) + Separator + dataRow.NumberOfPages);
         }
         File.WriteAllText(path, buffer.ToString(), Encoding.Default);
     }
@@ -174,6 +174,17 @@ internal sealed partial class ReportExporter
         buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.Other));
         buffer.AppendLine(string.Empty);
         File.WriteAllText(path, buffer.ToString(), Encoding.Default);
+    }
+
+    /// <summary>
+    /// A value holding the separator, a quote or a line break is written in quotes, with its own
+    /// quotes doubled, so that it stays one field.
+    /// </summary>
+    private static string Quote(string value)
+    {
+        if (!value.Contains(Separator) && value.IndexOfAny(new[] { '"', '\r', '\n' }) < 0)
+            return value;
+        return "\"" + value.Replace("\"", "\"\"") + "\"";
     }
 
     /// <summary>

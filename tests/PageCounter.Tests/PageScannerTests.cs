@@ -62,6 +62,22 @@ public class PageScannerTests
 		}
 	}
 
+	[Fact]
+	public void EachTiffFrameIsReadForItsOwnColourAndDpi()
+	{
+		using (TestFiles files = new TestFiles())
+		{
+			files.Tiff("mixed.tif", 2550, 3300, 1, 1, 300f);
+			string path = files.Tiff("mixed.tif", 850, 1100, 8, 1, 100f, TestFiles.Colormap(false), "a");
+
+			CounterDataSet.PCDataRow[] rows = Count(path);
+
+			Assert.Equal(new[] { (int)ColorScheme.BlackAndWhite, (int)ColorScheme.FullColor }, rows.Select(row => row.Color_Scheme));
+			Assert.Equal(new[] { "300", "100" }, rows.Select(row => row.DPI));
+			Assert.Equal(new[] { 11.0, 11.0 }, rows.Select(row => row.Page_Height));
+		}
+	}
+
 	/// <summary>
 	/// A JPEG's size comes from its density, or from 96 dpi where it has none; the longer side is
 	/// always stored as the height.

@@ -61,4 +61,22 @@ public class ReportExporterTests
 			Assert.Equal(new[] { StringLookup.fu(267076087), "letter.tif,1", "tabloid.tif,1" }, File.ReadAllLines(files.PathOf("run_ErrorDocumentReport.csv")));
 		}
 	}
+
+	[Fact]
+	public void NamesWithCommasOrQuotesStayOneField()
+	{
+		using (TestFiles files = new TestFiles())
+		{
+			CounterDataSet dataSet = new CounterDataSet();
+			TestFiles.AddPage(dataSet, "scan, part \"1\".tif", 1, 11.0, 8.5, ColorScheme.BlackAndWhite).Comments = "dpi guessed, not read";
+			TestFiles.AddDocument(dataSet, "scan, part \"1\".tif", 1);
+
+			ReportExporter exporter = new ReportExporter(dataSet);
+			exporter.WritePageList(files.PathOf("run.csv"));
+			exporter.WriteDocumentList(files.PathOf("run_ErrorDocumentReport.csv"));
+
+			Assert.Equal("\"scan, part \"\"1\"\".tif\",1,11,8.5,,279.4,215.9,300,\"dpi guessed, not read\"", File.ReadAllLines(files.PathOf("run.csv"))[1]);
+			Assert.Equal("\"scan, part \"\"1\"\".tif\",1", File.ReadAllLines(files.PathOf("run_ErrorDocumentReport.csv"))[1]);
+		}
+	}
 }

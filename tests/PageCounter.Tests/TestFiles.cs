@@ -24,12 +24,13 @@ internal sealed class TestFiles : IDisposable
 	}
 
 	/// <summary>
-	/// An uncompressed TIFF of the given pages; a colormap makes it a palette image.
+	/// An uncompressed TIFF of the given pages; a colormap makes it a palette image, and mode "a"
+	/// adds the pages to the end of the file.
 	/// </summary>
-	public string Tiff(string name, int width, int height, int bits, int pages, float dpi, ushort[][] colormap = null)
+	public string Tiff(string name, int width, int height, int bits, int pages, float dpi, ushort[][] colormap = null, string mode = "w")
 	{
 		string path = PathOf(name);
-		using (Tiff tiff = BitMiracle.LibTiff.Classic.Tiff.Open(path, "w"))
+		using (Tiff tiff = BitMiracle.LibTiff.Classic.Tiff.Open(path, mode))
 		{
 			for (int page = 0; page < pages; page++)
 			{

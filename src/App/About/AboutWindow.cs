@@ -76,9 +76,14 @@ namespace App.About
 
           rtfStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
 
-          rtfRange.Load(rtfStream, System.Windows.DataFormats.Rtf);
-
-          rtfStream.Close();
+          try
+          {
+            rtfRange.Load(rtfStream, System.Windows.DataFormats.Rtf);
+          }
+          finally
+          {
+            rtfStream.Close();
+          }
         }
         else
         {

@@ -69,19 +69,14 @@ namespace App.About
                     this.subFolders = new ObservableCollection<FolderNode>();
                     this.subFolders.Clear();
                     FolderNode item = new FolderNode(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
-                    // Each assignment overwrites FullPath, so after the list is built the computer
-                    // node's FullPath is the last drive in the list.
-                    this.FullPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                     this.subFolders.Add(item);
                     FolderNode item1 = new FolderNode(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-                    this.FullPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     this.subFolders.Add(item1);
                     string[] logicalDrives = Directory.GetLogicalDrives();
                     for (int i = 0; i < logicalDrives.Length; i++)
                     {
                         string str = logicalDrives[i];
                         FolderNode driveNode = new FolderNode(str);
-                        this.FullPath = str;
                         this.subFolders.Add(driveNode);
                     }
                 }

@@ -391,6 +391,13 @@ namespace App.About
             // The button stays disabled after the run ends; only ClearGridView enables it again,
             // so every new count starts from a cleared view.
             countButton.IsEnabled = false;
+            // A count that Clear cancelled finishes its current file first; the new count starts
+            // once it has stopped, so two workers never share the tables.
+            if (_backgroundWorker != null && _backgroundWorker.IsBusy)
+            {
+                _backgroundWorker.RunWorkerCompleted += (s, args) => Calculate(sender, e);
+                return;
+            }
             // Old rows and error rows are dropped before a new run, otherwise the totals would add
             // up across runs.
             _counterDataSet.pCData.Clear();
@@ -1097,8 +1104,7 @@ namespace App.About
                 updater = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\eldevo_page_counter_updater_english.exe";
             }
             var proccess = new Process();
-            // A missing updater program only writes to the console, so the user sees nothing
-            // happen.
+            // A missing updater program is reported in a message box.
             try
             {
                 proccess.StartInfo = new ProcessStartInfo(updater);
@@ -1106,8 +1112,10 @@ namespace App.About
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
+            // The started updater runs on; only this window's handle to it is released.
+            proccess.Dispose();
         }
     }
 }

@@ -18,13 +18,13 @@ namespace Atalasoft.Imaging
 		private readonly Dpi resolution;
 		private readonly Palette palette;
 
-		/// <summary>Frame 0 of the file, read by the first registered decoder that knows its signature.</summary>
-		public AtalaImage(string path)
+		/// <summary>One frame (zero-based) of the file, read by the first registered decoder that knows its signature.</summary>
+		public AtalaImage(string path, int frame, ProgressEventHandler progress)
 		{
 			AtalaImage image;
 			using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
 			{
-				image = RegisteredDecoders.FindDecoder(stream, path).Read(stream, 0, null);
+				image = RegisteredDecoders.FindDecoder(stream, path).Read(stream, frame, progress);
 			}
 			width = image.width;
 			height = image.height;
