@@ -124,23 +124,23 @@ internal sealed partial class ReportExporter
         buffer.AppendLine(ReportStrings.LocalizedTextHo() + Separator + data.ToList()
             .Count(FilterCache.CountFilter ?? (FilterCache.CountFilter = new Func<CounterDataSet.PCDataRow, bool>(FilterCache.Instance.MatchesCount))));
         buffer.AppendLine(string.Empty);
-        // Sections are written in a fixed order, All, A0 to A5, then Other, with a blank line
+        // Sections are written in a fixed order, largest first and Smaller last, with a blank line
         // between sections, which gives the report its layout.
-        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.All));
+        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.Larger));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.A0));
+        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.Extended));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.A1));
+        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.B4Sheet));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.A2));
+        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.Ledger));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.A3));
+        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.Tabloid));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.A4));
+        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.Legal));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.A5));
+        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.Letter));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.Other));
+        buffer.AppendLine(PageCounting.PageCountReport(rows, PageRangeKind.Smaller));
         File.WriteAllText(path, buffer.ToString(), Encoding.Default);
     }
 
@@ -157,7 +157,7 @@ internal sealed partial class ReportExporter
             .Where(FilterCache.DetailFilter ?? (FilterCache.DetailFilter = new Func<CounterDataSet.PCDataRow, bool>(FilterCache.Instance.MatchesDetail)))
             .ToList();
 
-        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.All));
+        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.Larger));
         buffer.AppendLine(string.Empty);
         buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.A0));
         buffer.AppendLine(string.Empty);
@@ -171,7 +171,7 @@ internal sealed partial class ReportExporter
         buffer.AppendLine(string.Empty);
         buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.A5));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.Other));
+        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.Smaller));
         buffer.AppendLine(string.Empty);
         File.WriteAllText(path, buffer.ToString(), Encoding.Default);
     }

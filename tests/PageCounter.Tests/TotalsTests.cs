@@ -30,9 +30,9 @@ public class TotalsTests
 		Assert.Equal(3, PageCounting.CountByColorSchemeOnly(rows, ColorScheme.BlackAndWhite));
 		Assert.Equal(1, PageCounting.CountByColorSchemeOnly(rows, ColorScheme.Grayscale));
 		Assert.Equal(2, PageCounting.CountByColorSchemeOnly(rows, ColorScheme.FullColor));
-		Assert.Equal(4, PageCounting.CountBySize(rows, PageRangeKind.Group0));
-		Assert.Equal(2, PageCounting.CountBySize(rows, PageRangeKind.Group2));
-		Assert.Equal(0, PageCounting.CountBySize(rows, PageRangeKind.Group1));
+		Assert.Equal(4, PageCounting.CountBySize(rows, PageRangeKind.Letter));
+		Assert.Equal(2, PageCounting.CountBySize(rows, PageRangeKind.Tabloid));
+		Assert.Equal(0, PageCounting.CountBySize(rows, PageRangeKind.Legal));
 		Assert.Equal(2, PageCounting.CountBySizeAndColor(rows, PageRangeKind.Letter, ColorScheme.BlackAndWhite));
 		Assert.Equal(1, PageCounting.CountBySizeAndColor(rows, PageRangeKind.Letter, ColorScheme.Grayscale));
 		Assert.Equal(1, PageCounting.CountBySizeAndColor(rows, PageRangeKind.Tabloid, ColorScheme.FullColor));
@@ -44,9 +44,9 @@ public class TotalsTests
 	[Fact]
 	public void IsoTabCountsAndAreasBySizeAndColour()
 	{
-		Assert.Equal(4, SectionFormatter.DocumentCount(rows, PageSizeKind.Class4));
-		Assert.Equal(2, SectionFormatter.DocumentCount(rows, PageSizeKind.Class3));
-		Assert.Equal(0, SectionFormatter.DocumentCount(rows, PageSizeKind.Class5));
+		Assert.Equal(4, SectionFormatter.DocumentCount(rows, PageSizeKind.A4));
+		Assert.Equal(2, SectionFormatter.DocumentCount(rows, PageSizeKind.A3));
+		Assert.Equal(0, SectionFormatter.DocumentCount(rows, PageSizeKind.A5));
 		Assert.Equal(2, SectionFormatter.PageCount(rows, PageSizeKind.A4, ColorScheme.BlackAndWhite));
 		Assert.Equal(1, SectionFormatter.PageCount(rows, PageSizeKind.A4, ColorScheme.Grayscale));
 		Assert.Equal(1, SectionFormatter.PageCount(rows, PageSizeKind.A3, ColorScheme.FullColor));

@@ -432,7 +432,7 @@ namespace App.About
             // Rows marked isBadImage are left out of every size-class figure. The same filter is
             // applied separately in ShowReport, so the two tabs agree on which rows count.
             List<CounterDataSet.PCDataRow> pagesCountWithoutCorruptedDocs = _counterDataSet.pCData.ToList().Where(row => row.isBadImage == false).ToList();
-            PageSizeKind _temp = PageSizeKind.Class0;
+            PageSizeKind _temp = PageSizeKind.A0;
             SizeClass0Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass0Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
             SizeClass0Grey.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
@@ -441,7 +441,7 @@ namespace App.About
             SizeClass0GreyPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
             SizeClass0ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
             SizeClass0Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
-            _temp = PageSizeKind.Class1;
+            _temp = PageSizeKind.A1;
 
             SizeClass1Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass1Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
@@ -452,7 +452,7 @@ namespace App.About
             SizeClass1ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
             SizeClass1Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
 
-            _temp = PageSizeKind.Class2;
+            _temp = PageSizeKind.A2;
 
             SizeClass2Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass2Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
@@ -463,7 +463,7 @@ namespace App.About
             SizeClass2ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
             SizeClass2Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
 
-            _temp = PageSizeKind.Class3;
+            _temp = PageSizeKind.A3;
 
             SizeClass3Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass3Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
@@ -474,7 +474,7 @@ namespace App.About
             SizeClass3ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
             SizeClass3Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
 
-            _temp = PageSizeKind.Class4;
+            _temp = PageSizeKind.A4;
 
             SizeClass4Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass4Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
@@ -485,7 +485,7 @@ namespace App.About
             SizeClass4ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
             SizeClass4Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
 
-            _temp = PageSizeKind.Class5;
+            _temp = PageSizeKind.A5;
 
             SizeClass5Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass5Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
@@ -498,14 +498,14 @@ namespace App.About
 
             // Classes 18 and 19 follow class 5 directly; class 18 fills only total and per-colour
             // counts, with no percentage or sum labels.
-            _temp = PageSizeKind.Class18;
+            _temp = PageSizeKind.Smaller;
 
             SizeClass18Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass18Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
             SizeClass18Grey.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
             SizeClass18Color.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
 
-            _temp = PageSizeKind.Class19;
+            _temp = PageSizeKind.Larger;
 
             SizeClass19Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass19Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
@@ -536,25 +536,25 @@ namespace App.About
             // pages.
             PageRecordCount.Content = _counterDataSet.pCData.ToList().Where(row => row.isBadImage == false).Count();
 
-            PageRangeKind _t = PageRangeKind.Group0;
+            PageRangeKind _t = PageRangeKind.Letter;
             RangeGroup0Total.Content = PageCounting.CountBySize(tempCord, _t);
             RangeGroup0Mono.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup0Grey.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
             RangeGroup0Color.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
 
-            _t = PageRangeKind.Group1;
+            _t = PageRangeKind.Legal;
             RangeGroup1Total.Content = PageCounting.CountBySize(tempCord, _t);
             RangeGroup1Mono.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup1Grey.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
             RangeGroup1Color.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
 
-            _t = PageRangeKind.Group2;
+            _t = PageRangeKind.Tabloid;
             RangeGroup2Total.Content = PageCounting.CountBySize(tempCord, _t);
             RangeGroup2Mono.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup2Grey.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
             RangeGroup2Color.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
 
-            _t = PageRangeKind.Group3;
+            _t = PageRangeKind.Ledger;
             RangeGroup3Total.Content = PageCounting.CountBySize(tempCord, _t);
             RangeGroup3Mono.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup3Grey.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
@@ -566,7 +566,7 @@ namespace App.About
             RangeGroup3ColorPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
             RangeGroup3Sum.Content = PageCounting.TotalAreaReport(tempCord, _t);
 
-            _t = PageRangeKind.Group4;
+            _t = PageRangeKind.B4Sheet;
             RangeGroup4Total.Content = PageCounting.CountBySize(tempCord, _t);
             RangeGroup4Mono.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup4Grey.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
@@ -576,7 +576,7 @@ namespace App.About
             RangeGroup4ColorPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
             RangeGroup4Sum.Content = PageCounting.TotalAreaReport(tempCord, _t);
 
-            _t = PageRangeKind.Group5;
+            _t = PageRangeKind.Extended;
             RangeGroup5Total.Content = PageCounting.CountBySize(tempCord, _t);
             RangeGroup5Mono.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup5Grey.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
@@ -586,7 +586,7 @@ namespace App.About
             RangeGroup5ColorPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
             RangeGroup5Sum.Content = PageCounting.TotalAreaReport(tempCord, _t);
 
-            _t = PageRangeKind.Group6;
+            _t = PageRangeKind.Larger;
             RangeGroup6Total.Content = PageCounting.CountBySize(tempCord, _t);
             RangeGroup6Mono.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup6Grey.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
@@ -598,7 +598,7 @@ namespace App.About
 
             // Group 7 fills only the total and per-colour counts; groups 3 to 6 also fill area
             // figures.
-            _t = PageRangeKind.Group7;
+            _t = PageRangeKind.Smaller;
             RangeGroup7Total.Content = PageCounting.CountBySize(tempCord, _t);
             RangeGroup7Mono.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup7Grey.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
