@@ -134,7 +134,7 @@ namespace Eldevo_Page_Counter
 			/// <summary>
 			/// The pages of all documents together.
 			/// </summary>
-			public int aca()
+			public int TotalPages()
 			{
 				return this.Sum(row => int.Parse(row.NumberOfPages));
 			}

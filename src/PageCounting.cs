@@ -168,7 +168,7 @@ public static class PageCounting
 	/// <summary>
 	/// The number is turned into text in the current culture, followed by a fixed suffix.
 	/// </summary>
-	public static string TotalAreaReport(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size)
+	public static string TotalAreaBySize(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size)
 	{
 		string text = rows.AreaBySize(size) + ReportStrings.LocalizedTextHu();
 		return text;
@@ -195,7 +195,7 @@ public static class PageCounting
 		report.AppendLine(ReportStrings.LocalizedTextGu() + separator + rows.TotalAreaBySizeAndColor(size, ColorScheme.BlackAndWhite));
 		report.AppendLine(ReportStrings.LocalizedTextHz() + separator + rows.TotalAreaBySizeAndColor(size, ColorScheme.Grayscale));
 		report.AppendLine(ReportStrings.LocalizedTextGz() + separator + rows.TotalAreaBySizeAndColor(size, ColorScheme.FullColor));
-		report.AppendLine(ReportStrings.LocalizedTextJu() + separator + rows.TotalAreaReport(size));
+		report.AppendLine(ReportStrings.LocalizedTextJu() + separator + rows.TotalAreaBySize(size));
 		return report.ToString();
 	}
 }

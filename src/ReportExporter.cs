@@ -114,7 +114,7 @@ internal sealed partial class ReportExporter
         StringBuilder buffer = new StringBuilder();
         buffer.AppendLine(ReportStrings.ReportTitle());
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(ReportStrings.TotalPagesLabel() + Separator + documents.aca());
+        buffer.AppendLine(ReportStrings.TotalPagesLabel() + Separator + documents.TotalPages());
         buffer.AppendLine(ReportStrings.TotalDocumentsLabel() + Separator + rows.LongCount());
         buffer.AppendLine(ReportStrings.BlackAndWhiteLabel() + Separator + PageCounting.CountByColorSchemeOnly(rows, ColorScheme.BlackAndWhite));
         buffer.AppendLine(ReportStrings.GrayscaleLabel() + Separator + PageCounting.CountByColorSchemeOnly(rows, ColorScheme.Grayscale));
@@ -150,28 +150,28 @@ internal sealed partial class ReportExporter
         CounterDataSet.DocumentInfoTable documents = counterData.Tables[StringLookup.fu(267078348)] as CounterDataSet.DocumentInfoTable;
 
         StringBuilder buffer = new StringBuilder();
-        buffer.AppendLine(ReportStrings.SummaryTitle() + Separator + documents.aca());
+        buffer.AppendLine(ReportStrings.SummaryTitle() + Separator + documents.TotalPages());
         // The section report has its own cached filter, separate from the summary filter, so its
         // rows can differ from the summary's.
         List<CounterDataSet.PCDataRow> rows = data.ToList()
             .Where(FilterCache.DetailFilter ?? (FilterCache.DetailFilter = new Func<CounterDataSet.PCDataRow, bool>(FilterCache.Instance.MatchesDetail)))
             .ToList();
 
-        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.Larger));
+        buffer.AppendLine(SectionFormatter.PageCountReport(rows, PageSizeKind.Larger));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.A0));
+        buffer.AppendLine(SectionFormatter.PageCountReport(rows, PageSizeKind.A0));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.A1));
+        buffer.AppendLine(SectionFormatter.PageCountReport(rows, PageSizeKind.A1));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.A2));
+        buffer.AppendLine(SectionFormatter.PageCountReport(rows, PageSizeKind.A2));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.A3));
+        buffer.AppendLine(SectionFormatter.PageCountReport(rows, PageSizeKind.A3));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.A4));
+        buffer.AppendLine(SectionFormatter.PageCountReport(rows, PageSizeKind.A4));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.A5));
+        buffer.AppendLine(SectionFormatter.PageCountReport(rows, PageSizeKind.A5));
         buffer.AppendLine(string.Empty);
-        buffer.AppendLine(SectionFormatter.ek(rows, PageSizeKind.Smaller));
+        buffer.AppendLine(SectionFormatter.PageCountReport(rows, PageSizeKind.Smaller));
         buffer.AppendLine(string.Empty);
         File.WriteAllText(path, buffer.ToString(), Encoding.Default);
     }

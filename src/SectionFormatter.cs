@@ -12,7 +12,7 @@ public static class SectionFormatter
 {
 	private static readonly string separator = StringLookup.Get(267075941);
 
-	public static int DocumentCount(this List<CounterDataSet.PCDataRow> rows, PageSizeKind kind)
+	public static int PageCount(this List<CounterDataSet.PCDataRow> rows, PageSizeKind kind)
 	{
 		return rows.Count(row => row.size_MM == (int)kind);
 	}
@@ -30,12 +30,12 @@ public static class SectionFormatter
 	/// <summary>
 	/// The area of one size and colour, worked out and written as PageCounting does.
 	/// </summary>
-	public static string PagePercent(this List<CounterDataSet.PCDataRow> rows, PageSizeKind kind, ColorScheme scheme)
+	public static string PageArea(this List<CounterDataSet.PCDataRow> rows, PageSizeKind kind, ColorScheme scheme)
 	{
 		return Area(rows.Where(row => row.size_MM == (int)kind && row.Color_Scheme == (int)scheme)) + ReportStrings.LocalizedTextHu();
 	}
 
-	public static string PageSum(this List<CounterDataSet.PCDataRow> rows, PageSizeKind kind)
+	public static string PageArea(this List<CounterDataSet.PCDataRow> rows, PageSizeKind kind)
 	{
 		return Area(rows.Where(row => row.size_MM == (int)kind)) + ReportStrings.LocalizedTextHu();
 	}
@@ -48,17 +48,17 @@ public static class SectionFormatter
 	/// <summary>
 	/// The same eight lines as PageCounting.PageCountReport, for one ISO size.
 	/// </summary>
-	public static string ek(this List<CounterDataSet.PCDataRow> rows, PageSizeKind kind)
+	public static string PageCountReport(this List<CounterDataSet.PCDataRow> rows, PageSizeKind kind)
 	{
 		StringBuilder report = new StringBuilder();
-		report.AppendLine(kind.ToDisplayText() + separator + rows.DocumentCount(kind));
+		report.AppendLine(kind.ToDisplayText() + separator + rows.PageCount(kind));
 		report.AppendLine(ReportStrings.BlackAndWhiteLabel() + separator + rows.PageCount(kind, ColorScheme.BlackAndWhite));
 		report.AppendLine(ReportStrings.GrayscaleLabel() + separator + rows.PageCount(kind, ColorScheme.Grayscale));
 		report.AppendLine(ReportStrings.FullColorLabel() + separator + rows.PageCount(kind, ColorScheme.FullColor));
-		report.AppendLine(ReportStrings.LocalizedTextGu() + separator + rows.PagePercent(kind, ColorScheme.BlackAndWhite));
-		report.AppendLine(ReportStrings.LocalizedTextHz() + separator + rows.PagePercent(kind, ColorScheme.Grayscale));
-		report.AppendLine(ReportStrings.LocalizedTextGz() + separator + rows.PagePercent(kind, ColorScheme.FullColor));
-		report.AppendLine(ReportStrings.LocalizedTextJu() + separator + rows.PageSum(kind));
+		report.AppendLine(ReportStrings.LocalizedTextGu() + separator + rows.PageArea(kind, ColorScheme.BlackAndWhite));
+		report.AppendLine(ReportStrings.LocalizedTextHz() + separator + rows.PageArea(kind, ColorScheme.Grayscale));
+		report.AppendLine(ReportStrings.LocalizedTextGz() + separator + rows.PageArea(kind, ColorScheme.FullColor));
+		report.AppendLine(ReportStrings.LocalizedTextJu() + separator + rows.PageArea(kind));
 		return report.ToString();
 	}
 }

@@ -44,7 +44,7 @@ public class PageScannerTests
 			CounterDataSet.DocumentInfoRow document = dataSet.DocumentInfo().Single();
 			Assert.Equal("3", document.NumberOfPages);
 			Assert.Equal("300", document.DPI);
-			Assert.Equal(3, dataSet.DocumentInfo().aca());
+			Assert.Equal(3, dataSet.DocumentInfo().TotalPages());
 		}
 	}
 

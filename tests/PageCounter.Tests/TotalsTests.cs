@@ -37,21 +37,21 @@ public class TotalsTests
 		Assert.Equal(1, PageCounting.CountBySizeAndColor(rows, PageRangeKind.Letter, ColorScheme.Grayscale));
 		Assert.Equal(1, PageCounting.CountBySizeAndColor(rows, PageRangeKind.Tabloid, ColorScheme.FullColor));
 		Assert.Equal("46.57", PageCounting.TotalAreaBySizeAndColor(rows, PageRangeKind.Letter, ColorScheme.BlackAndWhite));
-		Assert.Equal("93.13", PageCounting.TotalAreaReport(rows, PageRangeKind.Letter));
-		Assert.Equal("0", PageCounting.TotalAreaReport(rows, PageRangeKind.Legal));
+		Assert.Equal("93.13", PageCounting.TotalAreaBySize(rows, PageRangeKind.Letter));
+		Assert.Equal("0", PageCounting.TotalAreaBySize(rows, PageRangeKind.Legal));
 	}
 
 	[Fact]
 	public void IsoTabCountsAndAreasBySizeAndColour()
 	{
-		Assert.Equal(4, SectionFormatter.DocumentCount(rows, PageSizeKind.A4));
-		Assert.Equal(2, SectionFormatter.DocumentCount(rows, PageSizeKind.A3));
-		Assert.Equal(0, SectionFormatter.DocumentCount(rows, PageSizeKind.A5));
+		Assert.Equal(4, SectionFormatter.PageCount(rows, PageSizeKind.A4));
+		Assert.Equal(2, SectionFormatter.PageCount(rows, PageSizeKind.A3));
+		Assert.Equal(0, SectionFormatter.PageCount(rows, PageSizeKind.A5));
 		Assert.Equal(2, SectionFormatter.PageCount(rows, PageSizeKind.A4, ColorScheme.BlackAndWhite));
 		Assert.Equal(1, SectionFormatter.PageCount(rows, PageSizeKind.A4, ColorScheme.Grayscale));
 		Assert.Equal(1, SectionFormatter.PageCount(rows, PageSizeKind.A3, ColorScheme.FullColor));
-		Assert.Equal("46.57", SectionFormatter.PagePercent(rows, PageSizeKind.A4, ColorScheme.BlackAndWhite));
-		Assert.Equal("93.13", SectionFormatter.PageSum(rows, PageSizeKind.A4));
+		Assert.Equal("46.57", SectionFormatter.PageArea(rows, PageSizeKind.A4, ColorScheme.BlackAndWhite));
+		Assert.Equal("93.13", SectionFormatter.PageArea(rows, PageSizeKind.A4));
 	}
 
 	[Fact]
@@ -61,12 +61,12 @@ public class TotalsTests
 		foreach (PageRangeKind size in new[] { PageRangeKind.Letter, PageRangeKind.Tabloid })
 		{
 			double colours = schemes.Sum(scheme => double.Parse(PageCounting.TotalAreaBySizeAndColor(rows, size, scheme)));
-			Assert.Equal(double.Parse(PageCounting.TotalAreaReport(rows, size)), colours, 0.02);
+			Assert.Equal(double.Parse(PageCounting.TotalAreaBySize(rows, size)), colours, 0.02);
 		}
 		foreach (PageSizeKind size in new[] { PageSizeKind.A4, PageSizeKind.A3 })
 		{
-			double colours = schemes.Sum(scheme => double.Parse(SectionFormatter.PagePercent(rows, size, scheme)));
-			Assert.Equal(double.Parse(SectionFormatter.PageSum(rows, size)), colours, 0.02);
+			double colours = schemes.Sum(scheme => double.Parse(SectionFormatter.PageArea(rows, size, scheme)));
+			Assert.Equal(double.Parse(SectionFormatter.PageArea(rows, size)), colours, 0.02);
 		}
 	}
 }

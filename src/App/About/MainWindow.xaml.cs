@@ -433,88 +433,88 @@ namespace App.About
             // applied separately in ShowReport, so the two tabs agree on which rows count.
             List<CounterDataSet.PCDataRow> pagesCountWithoutCorruptedDocs = _counterDataSet.pCData.ToList().Where(row => row.isBadImage == false).ToList();
             PageSizeKind _temp = PageSizeKind.A0;
-            SizeClass0Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass0Total.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass0Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
             SizeClass0Grey.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
             SizeClass0Color.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass0MonoPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
-            SizeClass0GreyPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
-            SizeClass0ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass0Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass0MonoPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
+            SizeClass0GreyPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
+            SizeClass0ColorPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
+            SizeClass0Sum.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp);
             _temp = PageSizeKind.A1;
 
-            SizeClass1Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass1Total.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass1Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
             SizeClass1Grey.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
             SizeClass1Color.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass1MonoPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
-            SizeClass1GreyPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
-            SizeClass1ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass1Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass1MonoPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
+            SizeClass1GreyPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
+            SizeClass1ColorPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
+            SizeClass1Sum.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp);
 
             _temp = PageSizeKind.A2;
 
-            SizeClass2Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass2Total.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass2Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
             SizeClass2Grey.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
             SizeClass2Color.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass2MonoPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
-            SizeClass2GreyPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
-            SizeClass2ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass2Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass2MonoPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
+            SizeClass2GreyPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
+            SizeClass2ColorPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
+            SizeClass2Sum.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp);
 
             _temp = PageSizeKind.A3;
 
-            SizeClass3Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass3Total.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass3Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
             SizeClass3Grey.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
             SizeClass3Color.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass3MonoPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
-            SizeClass3GreyPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
-            SizeClass3ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass3Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass3MonoPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
+            SizeClass3GreyPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
+            SizeClass3ColorPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
+            SizeClass3Sum.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp);
 
             _temp = PageSizeKind.A4;
 
-            SizeClass4Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass4Total.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass4Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
             SizeClass4Grey.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
             SizeClass4Color.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass4MonoPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
-            SizeClass4GreyPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
-            SizeClass4ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass4Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass4MonoPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
+            SizeClass4GreyPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
+            SizeClass4ColorPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
+            SizeClass4Sum.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp);
 
             _temp = PageSizeKind.A5;
 
-            SizeClass5Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass5Total.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass5Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
             SizeClass5Grey.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
             SizeClass5Color.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass5MonoPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
-            SizeClass5GreyPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
-            SizeClass5ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass5Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass5MonoPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
+            SizeClass5GreyPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
+            SizeClass5ColorPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
+            SizeClass5Sum.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp);
 
             // Classes 18 and 19 follow class 5 directly; class 18 fills only total and per-colour
             // counts, with no percentage or sum labels.
             _temp = PageSizeKind.Smaller;
 
-            SizeClass18Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass18Total.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass18Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
             SizeClass18Grey.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
             SizeClass18Color.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
 
             _temp = PageSizeKind.Larger;
 
-            SizeClass19Total.Content = SectionFormatter.DocumentCount(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass19Total.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp);
             SizeClass19Mono.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
             SizeClass19Grey.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
             SizeClass19Color.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass19MonoPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
-            SizeClass19GreyPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
-            SizeClass19ColorPct.Content = SectionFormatter.PagePercent(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
-            SizeClass19Sum.Content = SectionFormatter.PageSum(pagesCountWithoutCorruptedDocs, _temp);
+            SizeClass19MonoPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.BlackAndWhite);
+            SizeClass19GreyPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.Grayscale);
+            SizeClass19ColorPct.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp, ColorScheme.FullColor);
+            SizeClass19Sum.Content = SectionFormatter.PageArea(pagesCountWithoutCorruptedDocs, _temp);
 
             AllRecordsTotal.Content = SectionFormatter.PageCount(pagesCountWithoutCorruptedDocs);
             #endregion
@@ -560,11 +560,11 @@ namespace App.About
             RangeGroup3Grey.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
             RangeGroup3Color.Content = PageCounting.CountBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
             // From group 3 on, the "Pct" and "Sum" labels are filled with area figures from
-            // TotalAreaBySizeAndColor and TotalAreaReport.
+            // TotalAreaBySizeAndColor and TotalAreaBySize.
             RangeGroup3MonoPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup3GreyPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
             RangeGroup3ColorPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
-            RangeGroup3Sum.Content = PageCounting.TotalAreaReport(tempCord, _t);
+            RangeGroup3Sum.Content = PageCounting.TotalAreaBySize(tempCord, _t);
 
             _t = PageRangeKind.B4Sheet;
             RangeGroup4Total.Content = PageCounting.CountBySize(tempCord, _t);
@@ -574,7 +574,7 @@ namespace App.About
             RangeGroup4MonoPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup4GreyPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
             RangeGroup4ColorPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
-            RangeGroup4Sum.Content = PageCounting.TotalAreaReport(tempCord, _t);
+            RangeGroup4Sum.Content = PageCounting.TotalAreaBySize(tempCord, _t);
 
             _t = PageRangeKind.Extended;
             RangeGroup5Total.Content = PageCounting.CountBySize(tempCord, _t);
@@ -584,7 +584,7 @@ namespace App.About
             RangeGroup5MonoPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup5GreyPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
             RangeGroup5ColorPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
-            RangeGroup5Sum.Content = PageCounting.TotalAreaReport(tempCord, _t);
+            RangeGroup5Sum.Content = PageCounting.TotalAreaBySize(tempCord, _t);
 
             _t = PageRangeKind.Larger;
             RangeGroup6Total.Content = PageCounting.CountBySize(tempCord, _t);
@@ -594,7 +594,7 @@ namespace App.About
             RangeGroup6MonoPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.BlackAndWhite);
             RangeGroup6GreyPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.Grayscale);
             RangeGroup6ColorPct.Content = PageCounting.TotalAreaBySizeAndColor(tempCord, _t, ColorScheme.FullColor);
-            RangeGroup6Sum.Content = PageCounting.TotalAreaReport(tempCord, _t);
+            RangeGroup6Sum.Content = PageCounting.TotalAreaBySize(tempCord, _t);
 
             // Group 7 fills only the total and per-colour counts; groups 3 to 6 also fill area
             // figures.
