@@ -12,138 +12,22 @@ public static class PageCounting
 	private static readonly string separator = StringLookup.Get(267075941);
 
 	/// <summary>
-	/// The selectors are filled lazily on first use and reused on later calls, so each is created
-	/// only once.
+	/// An empty list yields 0, and the same holds for every count below. Only size_US is compared,
+	/// so these counts group pages by US size, never by ISO size.
 	/// </summary>
-	[Serializable]
-	private sealed class CachedSelectors
-	{
-		public static readonly CachedSelectors Instance = new CachedSelectors();
-
-		public static Func<CounterDataSet.PCDataRow, double> cachedCountSelector;
-
-		public static Func<CounterDataSet.PCDataRow, double> cachedAreaSelector;
-
-		internal double GetHeight(CounterDataSet.PCDataRow row)
-		{
-			return row.Page_HeightM;
-		}
-
-		internal double GetWidth(CounterDataSet.PCDataRow row)
-		{
-			return row.Page_WidthM;
-		}
-	}
-
-	/// <summary>
-	/// Each filter captures the size or scheme for one LINQ pass. Rows are matched by comparing the
-	/// stored int columns with the enum's numeric value.
-	/// </summary>
-	private sealed class ColorCountFilter
-	{
-		public ColorScheme scheme;
-
-		internal bool Matches(CounterDataSet.PCDataRow row)
-		{
-			return row.Color_Scheme == (int)scheme;
-		}
-	}
-
-	/// <summary>
-	/// Only size_US is compared, so these counts group pages by US size, never by ISO size.
-	/// </summary>
-	private sealed class SizeCountFilter
-	{
-		public PageRangeKind size;
-
-		internal bool Matches(CounterDataSet.PCDataRow row)
-		{
-			return row.size_US == (int)size;
-		}
-	}
-
-	private sealed class ColorSchemeCountFilter
-	{
-		public ColorScheme scheme;
-
-		internal bool Matches(CounterDataSet.PCDataRow row)
-		{
-			return row.Color_Scheme == (int)scheme;
-		}
-	}
-
-	private sealed class SizeAndColorCountFilter
-	{
-		public PageRangeKind size;
-
-		public ColorScheme scheme;
-
-		internal bool Matches(CounterDataSet.PCDataRow row)
-		{
-			if (row.size_US == (int)size)
-			{
-				return row.Color_Scheme == (int)scheme;
-			}
-			return false;
-		}
-	}
-
-	private sealed class SizeAreaFilter
-	{
-		public PageRangeKind size;
-
-		internal bool Matches(CounterDataSet.PCDataRow row)
-		{
-			return row.size_US == (int)size;
-		}
-	}
-
-	private sealed class SizeColorAreaFilter
-	{
-		public PageRangeKind size;
-
-		public ColorScheme scheme;
-
-		internal bool Matches(CounterDataSet.PCDataRow row)
-		{
-			if (row.size_US == (int)size)
-			{
-				return row.Color_Scheme == (int)scheme;
-			}
-			return false;
-		}
-	}
-
-	/// <summary>
-	/// An empty list yields 0, and the same holds for every count below.
-	/// </summary>
-	public static int CountByColorScheme(this List<CounterDataSet.PCDataRow> rows, ColorScheme scheme)
-	{
-		ColorCountFilter filter = new ColorCountFilter();
-		filter.scheme = scheme;
-		return rows.Count(filter.Matches);
-	}
-
 	public static int CountBySize(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size)
 	{
-		SizeCountFilter filter = new SizeCountFilter();
-		filter.size = size;
-		return rows.Count(filter.Matches);
+		return rows.Count(row => row.size_US == (int)size);
 	}
 
 	public static int CountBySizeAndColor(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size, ColorScheme scheme)
 	{
-		SizeAndColorCountFilter filter = new SizeAndColorCountFilter();
-		filter.size = size;
-		filter.scheme = scheme;
-		return rows.Count(filter.Matches);
+		return rows.Count(row => row.size_US == (int)size && row.Color_Scheme == (int)scheme);
 	}
 
 	public static int CountByColorSchemeOnly(this List<CounterDataSet.PCDataRow> rows, ColorScheme scheme)
 	{
-		ColorSchemeCountFilter filter = new ColorSchemeCountFilter();
-		filter.scheme = scheme;
-		return rows.Count(filter.Matches);
+		return rows.Count(row => row.Color_Scheme == (int)scheme);
 	}
 
 	/// <summary>
@@ -152,17 +36,12 @@ public static class PageCounting
 	/// </summary>
 	private static double AreaBySize(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size)
 	{
-		SizeAreaFilter filter = new SizeAreaFilter();
-		filter.size = size;
-		return Math.Round(rows.Where(filter.Matches).Sum(CachedSelectors.cachedCountSelector ?? (CachedSelectors.cachedCountSelector = CachedSelectors.Instance.GetHeight)) / 12.0, 2, MidpointRounding.AwayFromZero);
+		return Math.Round(rows.Where(row => row.size_US == (int)size).Sum(row => row.Page_HeightM) / 12.0, 2, MidpointRounding.AwayFromZero);
 	}
 
 	private static double AreaBySizeAndColor(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size, ColorScheme scheme)
 	{
-		SizeColorAreaFilter filter = new SizeColorAreaFilter();
-		filter.size = size;
-		filter.scheme = scheme;
-		return Math.Round(rows.Where(filter.Matches).Sum(CachedSelectors.cachedAreaSelector ?? (CachedSelectors.cachedAreaSelector = CachedSelectors.Instance.GetHeight)) / 12.0, 2, MidpointRounding.AwayFromZero);
+		return Math.Round(rows.Where(row => row.size_US == (int)size && row.Color_Scheme == (int)scheme).Sum(row => row.Page_HeightM) / 12.0, 2, MidpointRounding.AwayFromZero);
 	}
 
 	/// <summary>
@@ -170,14 +49,12 @@ public static class PageCounting
 	/// </summary>
 	public static string TotalAreaBySize(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size)
 	{
-		string text = rows.AreaBySize(size) + ReportStrings.LocalizedTextHu();
-		return text;
+		return rows.AreaBySize(size) + ReportStrings.LocalizedTextHu();
 	}
 
 	public static string TotalAreaBySizeAndColor(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size, ColorScheme scheme)
 	{
-		string text = rows.AreaBySizeAndColor(size, scheme) + ReportStrings.LocalizedTextHu();
-		return text;
+		return rows.AreaBySizeAndColor(size, scheme) + ReportStrings.LocalizedTextHu();
 	}
 
 	/// <summary>
