@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using Eldevo_Page_Counter;
 
-internal sealed partial class ReportExporter
+internal sealed class ReportExporter
 {
     private readonly CounterDataSet counterData;
 
@@ -105,10 +105,9 @@ internal sealed partial class ReportExporter
         CounterDataSet.PcDataTable data = counterData.Tables[StringLookup.fu(267078964)] as CounterDataSet.PcDataTable;
         CounterDataSet.DocumentInfoTable documents = counterData.Tables[StringLookup.fu(267078348)] as CounterDataSet.DocumentInfoTable;
 
-        // The filter delegate is created on first use and cached in a static field, so later
-        // exports reuse the same instance.
+        // The summary counts only pages that were read; the error count below takes the rest.
         List<CounterDataSet.PCDataRow> rows = data.ToList()
-            .Where(FilterCache.SummaryFilter ?? (FilterCache.SummaryFilter = new Func<CounterDataSet.PCDataRow, bool>(FilterCache.Instance.MatchesSummary)))
+            .Where(row => !row.isBadImage)
             .ToList();
 
         StringBuilder buffer = new StringBuilder();
@@ -119,10 +118,9 @@ internal sealed partial class ReportExporter
         buffer.AppendLine(ReportStrings.BlackAndWhiteLabel() + Separator + PageCounting.CountByColorSchemeOnly(rows, ColorScheme.BlackAndWhite));
         buffer.AppendLine(ReportStrings.GrayscaleLabel() + Separator + PageCounting.CountByColorSchemeOnly(rows, ColorScheme.Grayscale));
         buffer.AppendLine(ReportStrings.FullColorLabel() + Separator + PageCounting.CountByColorSchemeOnly(rows, ColorScheme.FullColor));
-        // This count runs its own cached filter over the whole page table, not over the summary
-        // rows picked above.
+        // This count runs over the whole page table, not over the summary rows picked above.
         buffer.AppendLine(ReportStrings.LocalizedTextHo() + Separator + data.ToList()
-            .Count(FilterCache.CountFilter ?? (FilterCache.CountFilter = new Func<CounterDataSet.PCDataRow, bool>(FilterCache.Instance.MatchesCount))));
+            .Count(row => row.isBadImage));
         buffer.AppendLine(string.Empty);
         // Sections are written in a fixed order, largest first and Smaller last, with a blank line
         // between sections, which gives the report its layout.
@@ -151,10 +149,8 @@ internal sealed partial class ReportExporter
 
         StringBuilder buffer = new StringBuilder();
         buffer.AppendLine(ReportStrings.SummaryTitle() + Separator + documents.TotalPages());
-        // The section report has its own cached filter, separate from the summary filter, so its
-        // rows can differ from the summary's.
         List<CounterDataSet.PCDataRow> rows = data.ToList()
-            .Where(FilterCache.DetailFilter ?? (FilterCache.DetailFilter = new Func<CounterDataSet.PCDataRow, bool>(FilterCache.Instance.MatchesDetail)))
+            .Where(row => !row.isBadImage)
             .ToList();
 
         buffer.AppendLine(SectionFormatter.PageCountReport(rows, PageSizeKind.Larger));
@@ -207,17 +203,5 @@ internal sealed partial class ReportExporter
             returnValue = ReportStrings.FullColorLabel();
         }
         return returnValue;
-    }
-
-    [Serializable]
-    private sealed partial class FilterCache
-    {
-        /// <summary>
-        /// These static fields start null and are each set once by the export that uses them.
-        /// </summary>
-        public static Func<CounterDataSet.PCDataRow, bool> SummaryFilter;
-        public static Func<CounterDataSet.PCDataRow, bool> CountFilter;
-        public static Func<CounterDataSet.PCDataRow, bool> DetailFilter;
-        public static readonly FilterCache Instance = new FilterCache();
     }
 }
