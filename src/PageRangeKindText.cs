@@ -1,4 +1,4 @@
-public static class ColorSchemeText
+public static class PageRangeKindText
 {
 	/// <summary>
 	/// The first case's text is assigned up front, so an unlisted value shows as Letter text.
