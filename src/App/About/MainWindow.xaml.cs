@@ -27,11 +27,11 @@ namespace App.About
         private long progrBarCurValue;
         private long progrBarMaxValue;
 
-        public bool FilterOneEnabled = true;
-        public bool FilterTwoEnabled = true;
-        public bool FilterThreeEnabled = true;
+        public bool BmpFilterEnabled = true;
+        public bool TifFilterEnabled = true;
+        public bool PdfFilterEnabled = true;
 
-        private bool isDefaultOverride = true;
+        private bool includeSubfolders = true;
  
         public MainWindow()
         {
@@ -243,32 +243,32 @@ namespace App.About
 
         private void BMPCheckBoxCheck(object sender, RoutedEventArgs e)
         {
-            FilterOneEnabled = true;
+            BmpFilterEnabled = true;
         }
 
         private void BMPCheckBoxUnChecked(object sender, RoutedEventArgs e)
         {
-            FilterOneEnabled = false;
+            BmpFilterEnabled = false;
         }
 
         private void TIFCheckBoxCheck(object sender, RoutedEventArgs e)
         {
-            FilterTwoEnabled = true;
+            TifFilterEnabled = true;
         }
 
         private void TIFCheckBoxUnChecked(object sender, RoutedEventArgs e)
         {
-            FilterTwoEnabled = false;
+            TifFilterEnabled = false;
         }
 
         private void PDFCheckBoxCheck(object sender, RoutedEventArgs e)
         {
-            FilterThreeEnabled = true;
+            PdfFilterEnabled = true;
         }
 
         private void PDFCheckBoxUnChecked(object sender, RoutedEventArgs e)
         {
-            FilterThreeEnabled = false;
+            PdfFilterEnabled = false;
         }
 
         private void CheckBoxChecked(object sender, RoutedEventArgs e)
@@ -280,9 +280,9 @@ namespace App.About
             // empties the whole list.
             GetSelectedFolders().Add(_fdrData);
 
-            // isDefaultOverride follows the include-subfolders box. When it is off, only the
+            // includeSubfolders follows the include-subfolders box. When it is off, only the
             // ticked folder's own files are taken.
-            if (isDefaultOverride)
+            if (includeSubfolders)
             {
                 SubFolderCheckStatus(_fdrData, true);
             }
@@ -308,19 +308,19 @@ namespace App.About
                 {
                     // Each type is taken only while its filter box is ticked. Changing a filter
                     // later does not touch files already in the list.
-                    if ((curext.EndsWith(".bmp") || curext.EndsWith("EXTENSION_PLACEHOLDER")) && FilterOneEnabled == true)
+                    if ((curext.EndsWith(".bmp") || curext.EndsWith("EXTENSION_PLACEHOLDER")) && BmpFilterEnabled == true)
                     {
                         file.IsChecked = true;
                         _subFiles.Add(file);
                     }
                     else
-                    if (curext.EndsWith(".pdf") && FilterThreeEnabled == true)
+                    if (curext.EndsWith(".pdf") && PdfFilterEnabled == true)
                     {
                         file.IsChecked = true;
                         _subFiles.Add(file);
                     }
                     else
-                             if (curext.EndsWith(".tif") && FilterTwoEnabled == true)
+                             if (curext.EndsWith(".tif") && TifFilterEnabled == true)
                     {
                         file.IsChecked = true;
                         _subFiles.Add(file);
@@ -375,7 +375,7 @@ namespace App.About
         {
             CheckBox _chkbox = sender as CheckBox;
             FolderNode _fdrData = _chkbox.DataContext as FolderNode;
-            if (isDefaultOverride)
+            if (includeSubfolders)
             {
 
                 // Subfolders are cleared only while the include box is on; otherwise their ticks
@@ -775,12 +775,12 @@ namespace App.About
 
         private void IncludeInResult(object sender, RoutedEventArgs e)
         {
-            isDefaultOverride = true;
+            includeSubfolders = true;
         }
 
         private void IgnoreInResult(object sender, RoutedEventArgs e)
         {
-            isDefaultOverride = false;
+            includeSubfolders = false;
         }
 
         private void Window_ContentRendered_1(object sender, System.Windows.Navigation.RequestNavigateEventArgs e)
@@ -1024,8 +1024,8 @@ namespace App.About
         {
             // The other window is shown before this one closes, so the application still has an
             // open window.
-            MainWindow _freflightReportProcessor = new MainWindow();
-            _freflightReportProcessor.Show();
+            MainWindow mainWindow = new MainWindow();
+            mainWindow.Show();
             this.Close();
 
         }
@@ -1076,8 +1076,8 @@ namespace App.About
 
         private void OpenSettings(object sender, RoutedEventArgs e)
         {
-            AboutWindow mainmenu = new AboutWindow();
-            mainmenu.Show();
+            AboutWindow aboutWindow = new AboutWindow();
+            aboutWindow.Show();
         }
 
         private void OpenUpdater(object sender, RoutedEventArgs e)
