@@ -46,8 +46,7 @@ public sealed partial class PageScanner
 	{
 		try
 		{
-			bool singleImageOnly = page.SingleImageOnly;
-			if (singleImageOnly)
+			if (page.SingleImageOnly)
 			{
 				// The extracted image carries its PdfPage, so the size is later taken from the
 				// page in points rather than from pixels.
@@ -79,15 +78,13 @@ public sealed partial class PageScanner
 		try
 		{
 			string extension = Path.GetExtension(path).ToUpperInvariant().Replace(StringLookup.Get(267078210), string.Empty);
-			bool isPdf = extension == StringLookup.Get(267076119);
-			if (isPdf)
+			if (extension == StringLookup.Get(267076119))
 			{
 				ProcessPdfFile(path);
 			}
 			else
 			{
-				bool isImage = extension == StringLookup.Get(267076109) || extension == StringLookup.Get(267076098);
-				if (isImage)
+				if (extension == StringLookup.Get(267076109) || extension == StringLookup.Get(267076098))
 				{
 					ProcessImageFile(path);
 				}
@@ -121,8 +118,7 @@ public sealed partial class PageScanner
 		ImageInfo imageInfo = RegisteredDecoders.GetImageInfo(path);
 		this.AddDocumentInfo(imageInfo, path);
 		int pageNumber = 1;
-		bool isMultiFrame = imageInfo.FrameCount > 1;
-		if (isMultiFrame)
+		if (imageInfo.FrameCount > 1)
 		{
 			for (int frame = 0; frame < imageInfo.FrameCount; frame++)
 			{
@@ -174,8 +170,8 @@ public sealed partial class PageScanner
 		int height = size.Height;
 		int width = size.Width;
 		// Inches are pixels divided by DPI; for example, 2550 px at 300 DPI gives 8.5 inches.
-		documentInfoRow.Height = Math.Round((double)height / imageInfo.Resolution.Y, 2, MidpointRounding.AwayFromZero).ToString();
-		documentInfoRow.Width = Math.Round((double)width / imageInfo.Resolution.X, 2, MidpointRounding.AwayFromZero).ToString();
+		documentInfoRow.Height = Math.Round(height / imageInfo.Resolution.Y, 2, MidpointRounding.AwayFromZero).ToString();
+		documentInfoRow.Width = Math.Round(width / imageInfo.Resolution.X, 2, MidpointRounding.AwayFromZero).ToString();
 		this.dataSet.DocumentInfo().Rows.Add(documentInfoRow);
 		return documentInfoRow;
 	}
@@ -185,8 +181,7 @@ public sealed partial class PageScanner
 		ImageSize size = new ImageSize();
 		double width = 0.0;
 		double height = 0.0;
-		bool hasPdfPage = pageImage.PdfPage() != null;
-		if (hasPdfPage)
+		if (pageImage.PdfPage() != null)
 		{
 			// PDF units are points at 72 per inch, so 612 × 792 pt becomes 8.5 × 11 inches.
 			width = pageImage.PdfPage().Width / 72.0;
@@ -203,12 +198,11 @@ public sealed partial class PageScanner
 			Dpi dpi = ((!(imageInfo.Resolution.X == 0.0) && !(imageInfo.Resolution.Y == 0.0)) ? imageInfo.Resolution : image.Resolution);
 			double dpiY = dpi.Y;
 			double dpiX = dpi.X;
-			height = Math.Round((double)pixelHeight / dpiY, 2, MidpointRounding.AwayFromZero);
-			width = Math.Round((double)pixelWidth / dpiX, 2, MidpointRounding.AwayFromZero);
+			height = Math.Round(pixelHeight / dpiY, 2, MidpointRounding.AwayFromZero);
+			width = Math.Round(pixelWidth / dpiX, 2, MidpointRounding.AwayFromZero);
 		}
 		// The longer side is always stored as height, because the size bands compare height only.
-		bool isLandscape = height < width;
-		if (isLandscape)
+		if (height < width)
 		{
 			size.Height(width);
 			size.Width(height);
@@ -224,20 +218,18 @@ public sealed partial class PageScanner
 	private string GetDpiText(PageImage pageImage)
 	{
 		string dpiText;
-		bool hasPdfPage = pageImage.PdfPage() != null;
-		if (hasPdfPage)
+		if (pageImage.PdfPage() != null)
 		{
 			double pageHeightInches = pageImage.PdfPage().Height / 72.0;
 			// The effective DPI is rendered pixel height over page height in inches; for example,
 			// 1100 px over 11 inches gives 100.
-			dpiText = Math.Round((double)pageImage.Image().Height / pageHeightInches).ToString();
+			dpiText = Math.Round(pageImage.Image().Height / pageHeightInches).ToString();
 		}
 		else
 		{
 			dpiText = (pageImage.IsFromPdf() ? StringLookup.Get(267076152) : pageImage.Image().Resolution.X.ToString());
 		}
-		string result = dpiText;
-		return result;
+		return dpiText;
 	}
 
 	private CounterDataSet.PCDataRow AddPageRow(ImageInfo imageInfo, PageImage pageImage, string path, int pageNumber)
