@@ -31,17 +31,22 @@ public static class PageCounting
 	}
 
 	/// <summary>
-	/// The selected column is summed over matching rows, divided by 12 and rounded to two places
-	/// away from zero. For example, a sum of 25 gives 2.08. An empty match gives 0.
+	/// The page heights are summed over the rows, divided by 12 and rounded to two places away
+	/// from zero. For example, a sum of 25 gives 2.08. No rows give 0. SectionFormatter uses it too.
 	/// </summary>
+	internal static double Area(IEnumerable<CounterDataSet.PCDataRow> rows)
+	{
+		return Math.Round(rows.Sum(row => row.Page_HeightM) / 12.0, 2, MidpointRounding.AwayFromZero);
+	}
+
 	private static double AreaBySize(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size)
 	{
-		return Math.Round(rows.Where(row => row.size_US == (int)size).Sum(row => row.Page_HeightM) / 12.0, 2, MidpointRounding.AwayFromZero);
+		return Area(rows.Where(row => row.size_US == (int)size));
 	}
 
 	private static double AreaBySizeAndColor(this List<CounterDataSet.PCDataRow> rows, PageRangeKind size, ColorScheme scheme)
 	{
-		return Math.Round(rows.Where(row => row.size_US == (int)size && row.Color_Scheme == (int)scheme).Sum(row => row.Page_HeightM) / 12.0, 2, MidpointRounding.AwayFromZero);
+		return Area(rows.Where(row => row.size_US == (int)size && row.Color_Scheme == (int)scheme));
 	}
 
 	/// <summary>

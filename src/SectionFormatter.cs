@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -32,17 +31,12 @@ public static class SectionFormatter
 	/// </summary>
 	public static string PageArea(this List<CounterDataSet.PCDataRow> rows, PageSizeKind kind, ColorScheme scheme)
 	{
-		return Area(rows.Where(row => row.size_MM == (int)kind && row.Color_Scheme == (int)scheme)) + ReportStrings.LocalizedTextHu();
+		return PageCounting.Area(rows.Where(row => row.size_MM == (int)kind && row.Color_Scheme == (int)scheme)) + ReportStrings.LocalizedTextHu();
 	}
 
 	public static string PageArea(this List<CounterDataSet.PCDataRow> rows, PageSizeKind kind)
 	{
-		return Area(rows.Where(row => row.size_MM == (int)kind)) + ReportStrings.LocalizedTextHu();
-	}
-
-	private static double Area(IEnumerable<CounterDataSet.PCDataRow> rows)
-	{
-		return Math.Round(rows.Sum(row => row.Page_HeightM) / 12.0, 2, MidpointRounding.AwayFromZero);
+		return PageCounting.Area(rows.Where(row => row.size_MM == (int)kind)) + ReportStrings.LocalizedTextHu();
 	}
 
 	/// <summary>
